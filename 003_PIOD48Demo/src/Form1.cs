@@ -404,7 +404,7 @@ namespace PIOD48_Demo
 				PIODIO.OutputByte((ushort)(wBaseAddr+0xCC),sys_input); //port0,1,2
 
 				lbxTest.Items.Add("");
-				lbxTest.Items.Add("Outut Port 3, 4, 5 ,Input Port 1, 2, 3 ");
+				lbxTest.Items.Add("Outut Port 3, 4, 5 ,Input Port 0, 1, 2 ");
 				lbxTest.Items.Add("");	
 
 
