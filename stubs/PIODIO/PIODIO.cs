@@ -44,8 +44,10 @@ namespace PIODIO_Ns
             out ushort wSubDevice, out ushort wSubAux, out ushort wSlotBus, out ushort wSlotDevice)
         {
             wIrq = wSubVendor = wSubDevice = wSubAux = wSlotBus = wSlotDevice = 0;
-            wAddrBase = wBoardNo < boards ? FirstBase + wBoardNo * Span : 0;
-            return (ushort)(wBoardNo < boards ? 0 : 1);
+            wAddrBase = 0;
+            if (wBoardNo >= boards) return 1;
+            wAddrBase = FirstBase + wBoardNo * Span;
+            return 0;
         }
 
         public static ushort GetConfigAddressSpace(ushort wBoardNo, out ushort wAddrBase, out ushort wIrq, out ushort wSubVendor,
@@ -148,10 +150,12 @@ namespace PIODIO_Ns
 
         public static ushort PIOD48_IntGetActiveFlag(out ushort wActiveHigh, out ushort wActiveLow)
         {
-            ushort[] flags = activeFlags.Count > 0 ? activeFlags.Dequeue() : new ushort[2];
+            wActiveHigh = wActiveLow = 0;
+            if (activeFlags.Count == 0) return 1;
+            ushort[] flags = activeFlags.Dequeue();
             wActiveHigh = flags[0];
             wActiveLow = flags[1];
-            return (ushort)(flags[0] == 0 && flags[1] == 0 ? 1 : 0);
+            return 0;
         }
 
         public static ushort PIOD48_IntGetCount(out uint dwIntCount)
