@@ -16,7 +16,7 @@ namespace PIODIO_Ns
         static ushort boards;
         // The byte last written at each address, and the byte last written to any port on each wire.
         static Dictionary<uint, ushort> latch = new Dictionary<uint, ushort>();
-        static Dictionary<uint, ushort> wire = new Dictionary<uint, ushort>();
+        static Dictionary<long, ushort> wire = new Dictionary<long, ushort>();
         // Interrupts of the board PIOD48_IntInstall was given, while installed.
         static int intBoard = -1;
         static uint intCount;
@@ -114,7 +114,7 @@ namespace PIODIO_Ns
             }
             latch[wPortAddr] = wOutputVal;
             long w = Wire(wPortAddr);
-            if (w >= 0) wire[(uint)w] = wOutputVal;
+            if (w >= 0) wire[w] = wOutputVal;
         }
 
         public static ushort InputByte(uint wPortAddr)
@@ -122,7 +122,7 @@ namespace PIODIO_Ns
             long w = Wire(wPortAddr);
             if (w < 0) return Latch(wPortAddr);
             ushort wVal;
-            wire.TryGetValue((uint)w, out wVal);
+            wire.TryGetValue(w, out wVal);
             return wVal;
         }
 
