@@ -1,6 +1,6 @@
 // Stand-in for the card driver and its cards: this machine has neither, so the cards are simulated
 // here with the loopback cable that each test program asks for. PIODIO_BOARDS sets how many cards
-// SearchCard finds (default 1).
+// SearchCard finds (default 1; a negative count makes the search fail).
 using System;
 using System.Collections.Generic;
 using EventAPC_Ns;
@@ -35,9 +35,11 @@ namespace PIODIO_Ns
         public static ushort SearchCard(out ushort wTotalBoards, uint dwCardID)
         {
             string env = Environment.GetEnvironmentVariable("PIODIO_BOARDS");
-            boards = wTotalBoards = string.IsNullOrEmpty(env) ? (ushort)1 : Convert.ToUInt16(env);
+            int found = string.IsNullOrEmpty(env) ? 1 : Convert.ToInt32(env);
             cardId = dwCardID;
-            return 0;
+            // A negative count stands for a search that fails.
+            boards = wTotalBoards = (ushort)Math.Max(found, 0);
+            return (ushort)(found < 0 ? 1 : 0);
         }
 
         public static ushort GetConfigAddressSpace(ushort wBoardNo, out uint wAddrBase, out ushort wIrq, out ushort wSubVendor,
