@@ -326,11 +326,11 @@ namespace PIOD48_Demo
 
 		private void btnActive_Click(object sender, System.EventArgs e)
 		{			
-			// The upper bound below comes from tbxTotal's text, not wTotalBoards; text that is not
-			// a number makes Convert.ToInt16 throw.
+			// The upper bound below comes from wTotalBoards, not tbxTotal's text, which the user
+			// can edit.
 			lbxTest.Items.Clear();
 			//======  Check Active board  ========
-			if (Convert.ToInt16(nudActive.Value) < 0 || Convert.ToInt16(nudActive.Value) > Convert.ToInt16(tbxTotal.Text)-1)
+			if (Convert.ToInt16(nudActive.Value) < 0 || Convert.ToInt16(nudActive.Value) > wTotalBoards-1)
 			{
 				lbxTest.Items.Add("Invalid board number,Please Retry!!!");
 				btnActive.Enabled=false;
@@ -352,6 +352,8 @@ namespace PIOD48_Demo
 			//=================================
 
 			btnActive.Enabled = false;
+			btnExit.Enabled = false;
+			cbxSelect.Enabled = false;
 
              //========一般37-Pin,50-Pin附卡测试===============
             
@@ -391,7 +393,7 @@ namespace PIOD48_Demo
 					lbxTest.Items.Add(" Input  Port  3, 4, 5  (Hex)= "+Convert.ToString(sys_di2,16)+" "+Convert.ToString(sys_di3,16)+" "+Convert.ToString(sys_di5,16));
 
 					// About 100 ms per pass. DoEvents repaints the list and lets other clicks run
-					// mid-test, while Active stays disabled.
+					// mid-test, while Active, Exit and the mode and port choices stay disabled.
 					System.Threading.Thread.Sleep (100);  
 					Application.DoEvents();				
 				} 
@@ -434,6 +436,8 @@ namespace PIOD48_Demo
 			}
 
 			btnActive.Enabled = true;
+			btnExit.Enabled = true;
+			cbxSelect.Enabled = true;
 			lbxTest.Items.Add(" ");
 			lbxTest.Items.Add("Test End!!");
 		} 
@@ -451,7 +455,8 @@ namespace PIOD48_Demo
 			// The Tag holds the byte CalculateVal writes to the chosen group's direction register.
 			DVaule =(ushort)Convert.ToInt16(((RadioButton)mrbos[rbcheck]).Tag);
 
-			if (rbcheck != -1)
+			// A failed driver init or card search leaves wInitialCode nonzero and Active off.
+			if (rbcheck != -1 && wInitialCode == 0)
 			{
 				btnActive.Enabled = true;
 			}
@@ -471,6 +476,11 @@ namespace PIOD48_Demo
 					{0,2},
 					{0,1}
 				};
+
+			for (int i = 1;i<=3;i++)
+			{
+				((RadioButton)mrbos[i]).Enabled = false;
+			}
 
 			// Clearing here drops the lines btnActive_Click already logged.
 			lbxTest.Items.Clear();
@@ -492,6 +502,11 @@ namespace PIOD48_Demo
 				
 				System.Threading.Thread.Sleep (100);               
 				Application.DoEvents();	
+			}
+
+			for (int i = 1;i<=3;i++)
+			{
+				((RadioButton)mrbos[i]).Enabled = true;
 			}
 		} 
 

@@ -62,6 +62,23 @@ namespace PIODIO_Demos.Tests
         }
 
         [Fact]
+        public void Choosing_a_port_after_a_failed_card_search_leaves_Active_off()
+        {
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                // Closes the "SearchCard Error" box that the start shows.
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList().ForEach(x => x.Close());
+                timer.Start();
+                using (Form f = Ui.Start(typeof(PIOD48_Demo.Form1), -1))
+                {
+                    Ui.Get<ComboBox>(f, "cbxSelect").SelectedIndex = 1;
+                    PortButtons(f)[0].PerformClick();
+                    Assert.False(Ui.Get<Button>(f, "btnActive").Enabled);
+                }
+            }
+        }
+
+        [Fact]
         public void Active_drives_the_chosen_port_and_reads_the_other_two()
         {
             using (Form f = Ui.Start(typeof(PIOD48_Demo.Form1), 1))
