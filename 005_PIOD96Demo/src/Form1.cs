@@ -115,7 +115,7 @@ namespace PIOD96_Demo
         {
             lbxTest.Items.Clear();
 
-            if (Convert.ToInt16(nudActive.Value) < 0 || Convert.ToInt16(nudActive.Value) > Convert.ToInt16(tbxTotal.Text) - 1)
+            if (Convert.ToInt16(nudActive.Value) < 0 || Convert.ToInt16(nudActive.Value) > wBoards - 1)
             {
                 lbxTest.Items.Add("Invalid board number,Please Retry!!!");
                 return;
@@ -132,8 +132,9 @@ namespace PIOD96_Demo
             else
             {
                 // The button stays disabled during the run because DoEvents would otherwise let a
-                // second click start a nested test.
+                // second click start a nested test, and Exit close the driver under it.
                 btnActive.Enabled = false;
+                btnExit.Enabled = false;
                 cbxOutput.Enabled = false;
                 cbxInput.Enabled = false;
 
@@ -180,6 +181,7 @@ namespace PIOD96_Demo
                 lbxTest.Items.Add(" ");
                 lbxTest.Items.Add(" Test End ");
                 btnActive.Enabled = true;      //重啟動TEST BOTTON
+                btnExit.Enabled = true;
             }
         }
 

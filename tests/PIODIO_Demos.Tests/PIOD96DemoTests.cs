@@ -52,5 +52,27 @@ namespace PIODIO_Demos.Tests
                 Assert.Empty(Ui.ReadBacks(f));
             }
         }
+
+        [Fact]
+        public void Exit_waits_for_the_running_test()
+        {
+            using (Form f = Ui.Start(typeof(PIOD96_Demo.Form1), 1))
+            using (Timer timer = new Timer { Interval = 300 })
+            {
+                Ui.Get<ComboBox>(f, "cbxSelect").SelectedIndex = 1;
+                Ui.Get<ComboBox>(f, "cbxOutput").SelectedIndex = 1;
+                Ui.Get<ComboBox>(f, "cbxInput").SelectedIndex = 2;
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    Ui.Click(f, "btnExit");
+                };
+                timer.Start();
+                Ui.Click(f, "btnActive");
+                Assert.False(timer.Enabled);
+                Assert.False(f.IsDisposed);
+                Assert.Equal(" Test End ", Ui.Lines(f).Last());
+            }
+        }
     }
 }
