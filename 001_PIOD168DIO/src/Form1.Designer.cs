@@ -144,6 +144,7 @@ namespace PIOD168_DIO
             this.Name = "Form1";
             this.Text = "PIOD168 DIO Demo";
             this.Load += new System.EventHandler(this.Form1_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudActive)).EndInit();

@@ -30,8 +30,9 @@ namespace PIOD168_DIO
             lbxTest.Items.Clear();
 
             // Board numbers are zero-based, so the valid range is 0 to total minus one; with 3
-            // boards only 0, 1 and 2 pass.
-            if ((Convert.ToInt16(nudActive.Value) < 0) || (Convert.ToInt16(nudActive.Value) > (Convert.ToInt16(tbxTotal.Text) - 1)))
+            // boards only 0, 1 and 2 pass. The total is the count SearchCard found, not tbxTotal's
+            // text, which the user can edit.
+            if ((Convert.ToInt16(nudActive.Value) < 0) || (Convert.ToInt16(nudActive.Value) > (wTotalBoards - 1)))
             {
                 lbxTest.Items.Add("Invalid board number,Please Retry!!!");
                 return;
@@ -82,9 +83,8 @@ namespace PIOD168_DIO
             PIODIO.OutputByte(wBaseAddr + 0xc4, 17);
             InVal2 = PIODIO.InputByte(wBaseAddr + 0xc0);  //---TEST LSB3
 
-            // Convert.ToString with base 16 does not pad, so a zero byte shows as "0". An all-zero
-            // read prints "000" rather than "000000".
-            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + Convert.ToString(InVal0,16).ToUpper() + Convert.ToString(InVal1,16).ToUpper() + Convert.ToString(InVal2,16).ToUpper());
+            // Each byte shows as two hex digits, so an all-zero read prints "000000".
+            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + InVal0.ToString("X2") + InVal1.ToString("X2") + InVal2.ToString("X2"));
             lbxTest.Items.Add("");
             lbxTest.Items.Add("Output &hFFFFFF to CN5 (Port 12,13,14)");
 
@@ -104,7 +104,7 @@ namespace PIOD168_DIO
             PIODIO.OutputByte(wBaseAddr + 0xc4, 17);
             InVal2 = PIODIO.InputByte(wBaseAddr + 0xc0);  //---TEST LSB3
 
-            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + Convert.ToString(InVal0,16).ToUpper() + Convert.ToString(InVal1,16).ToUpper() + Convert.ToString(InVal2,16).ToUpper());
+            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + InVal0.ToString("X2") + InVal1.ToString("X2") + InVal2.ToString("X2"));
             lbxTest.Items.Add("");
             lbxTest.Items.Add("Output &hAAAAAA to CN5 (Port 12,13,14)");
 
@@ -124,7 +124,7 @@ namespace PIOD168_DIO
             PIODIO.OutputByte(wBaseAddr + 0xc4, 17);
             InVal2 = PIODIO.InputByte(wBaseAddr + 0xc0);  //---TEST LSB3
 
-            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + Convert.ToString(InVal0,16).ToUpper() + Convert.ToString(InVal1,16).ToUpper() + Convert.ToString(InVal2,16).ToUpper());
+            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + InVal0.ToString("X2") + InVal1.ToString("X2") + InVal2.ToString("X2"));
             lbxTest.Items.Add("");
             lbxTest.Items.Add("Output &h555555 to CN5 (Port 12,13,14)");
 
@@ -144,7 +144,7 @@ namespace PIOD168_DIO
             PIODIO.OutputByte(wBaseAddr + 0xc4, 17);
             InVal2 = PIODIO.InputByte(wBaseAddr + 0xc0);  //---TEST LSB3
             
-            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + Convert.ToString(InVal0,16).ToUpper() + Convert.ToString(InVal1,16).ToUpper() + Convert.ToString(InVal2,16).ToUpper());
+            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + InVal0.ToString("X2") + InVal1.ToString("X2") + InVal2.ToString("X2"));
             lbxTest.Items.Add("");
             lbxTest.Items.Add("Setting CN6 to Output-mode");
             lbxTest.Items.Add("Setting CN5 to Input-mode");
@@ -178,7 +178,7 @@ namespace PIOD168_DIO
             PIODIO.OutputByte(wBaseAddr + 0xc4, 14);
             InVal2 = PIODIO.InputByte(wBaseAddr + 0xc0);  //---TEST LSB3
 
-            lbxTest.Items.Add("Port 12,13,14 =(HEX)" + Convert.ToString(InVal0,16).ToUpper() + Convert.ToString(InVal1,16).ToUpper() + Convert.ToString(InVal2,16).ToUpper());
+            lbxTest.Items.Add("Port 12,13,14 =(HEX)" + InVal0.ToString("X2") + InVal1.ToString("X2") + InVal2.ToString("X2"));
             lbxTest.Items.Add("");
             lbxTest.Items.Add("Test End");
 
@@ -187,9 +187,14 @@ namespace PIOD168_DIO
 
         private void btnExit_Click(object sender, EventArgs e)
         {
-            // The driver is released before the form closes.
-            PIODIO.DriverClose();
+            // Form1_FormClosed releases the driver.
             this.Close();
+        }
+
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // The driver is released however the form closes, by Exit or by the title bar.
+            PIODIO.DriverClose();
         }
 
         private void Form1_Load(object sender, EventArgs e)

@@ -45,11 +45,10 @@ namespace PIOD144_DIO
             lbxTest.Items.Clear();
 
             // check the set of active nudActive
-            if (Convert.ToInt16(nudActive.Value) < 0 || Convert.ToInt16(nudActive.Value) > (Convert.ToInt16(tbxTotal.Text) - 1))
+            if (Convert.ToInt16(nudActive.Value) < 0 || Convert.ToInt16(nudActive.Value) > (wTotalBoards - 1))
             {
                 // With zero boards the upper limit is -1, so every selection is rejected here. The
-                // check reads tbxTotal, which Form1_Load only fills when the driver and card
-                // search succeed; otherwise btnActive stays disabled.
+                // check reads wTotalBoards, not tbxTotal's text, which the user can edit.
                 lbxTest.Items.Add("Invalid board number,Please Retry!!!");
                 return;
             }
@@ -109,10 +108,9 @@ namespace PIOD144_DIO
             InVal1 = (PIODIO.InputByte((ushort)(wBaseAddr + 0xC0)));
             PIODIO.OutputByte((ushort)(wBaseAddr + 0xC4), 0x11);		            // Input from channel 17
             InVal2 = (PIODIO.InputByte((ushort)(wBaseAddr + 0xC0)));
-            // Convert.ToString(x, 16) drops leading zeros, so each byte prints as one or two
-            // digits. All zeros show as "000", not "000000". Bytes 0x05, 0xAB, 0x0C would show as
-            // "5ABC".
-            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + Convert.ToString(InVal0,16).ToUpper() + Convert.ToString(InVal1,16).ToUpper() + Convert.ToString(InVal2,16).ToUpper()); 
+            // Each byte prints as two hex digits: all zeros show as "000000", and bytes 0x05, 0xAB,
+            // 0x0C as "05AB0C".
+            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + InVal0.ToString("X2") + InVal1.ToString("X2") + InVal2.ToString("X2")); 
             lbxTest.Items.Add("");
 
             //Output &hFFFFFF to CN5(Port 12, 13, 14)
@@ -133,7 +131,7 @@ namespace PIOD144_DIO
             InVal1 = (PIODIO.InputByte((ushort)(wBaseAddr + 0xC0)));
             PIODIO.OutputByte((ushort)(wBaseAddr + 0xC4), 0x11);		            // Input from channel 17
             InVal2 = (PIODIO.InputByte((ushort)(wBaseAddr + 0xC0)));
-            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + Convert.ToString(InVal0,16).ToUpper() + Convert.ToString(InVal1, 16).ToUpper() + Convert.ToString(InVal2, 16).ToUpper()); 
+            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + InVal0.ToString("X2") + InVal1.ToString("X2") + InVal2.ToString("X2")); 
             lbxTest.Items.Add("");
 
             //Output &hAAAAAA to CN5(Port 12, 13, 14)
@@ -156,7 +154,7 @@ namespace PIOD144_DIO
             InVal1 = (PIODIO.InputByte((ushort)(wBaseAddr + 0xC0)));
             PIODIO.OutputByte((ushort)(wBaseAddr + 0xC4), 0x11);		            // Input from channel 17
             InVal2 = (PIODIO.InputByte((ushort)(wBaseAddr + 0xC0)));
-            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + Convert.ToString(InVal0,16).ToUpper() + Convert.ToString(InVal1, 16).ToUpper() + Convert.ToString(InVal2, 16).ToUpper()); 
+            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + InVal0.ToString("X2") + InVal1.ToString("X2") + InVal2.ToString("X2")); 
             lbxTest.Items.Add("");
 
             //Output &h555555 to CN5(Port 12, 13, 14)
@@ -177,7 +175,7 @@ namespace PIOD144_DIO
             InVal1 = (PIODIO.InputByte((ushort)(wBaseAddr + 0xC0)));
             PIODIO.OutputByte((ushort)(wBaseAddr + 0xC4), 0x11);		            // Input from channel 17
             InVal2 = (PIODIO.InputByte((ushort)(wBaseAddr + 0xC0)));
-            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + Convert.ToString(InVal0,16).ToUpper() + Convert.ToString(InVal1, 16).ToUpper() + Convert.ToString(InVal2, 16).ToUpper()); 
+            lbxTest.Items.Add("Port 15,16,17 =(HEX)" + InVal0.ToString("X2") + InVal1.ToString("X2") + InVal2.ToString("X2")); 
             lbxTest.Items.Add("");
 
             // Now CN6 to Output-mode, CN5 to Input-mode		
@@ -210,7 +208,7 @@ namespace PIOD144_DIO
             PIODIO.OutputByte((ushort)(wBaseAddr + 0xC4), 0x0E);			            //Input from channel 14
             InVal2 = (PIODIO.InputByte((ushort)(wBaseAddr + 0xC0)));
             // When all three bytes read back as written, this shows "123456".
-            lbxTest.Items.Add("Port 12,13,14 =(HEX)" + Convert.ToString(InVal0,16).ToUpper() +  Convert.ToString(InVal1, 16).ToUpper() + Convert.ToString(InVal2, 16).ToUpper()); 
+            lbxTest.Items.Add("Port 12,13,14 =(HEX)" + InVal0.ToString("X2") +  InVal1.ToString("X2") + InVal2.ToString("X2")); 
             lbxTest.Items.Add("");
 
             // end of test, set the message in listbox		
@@ -223,9 +221,14 @@ namespace PIOD144_DIO
         // exit execution when Exit Buttom
         private void btnExit_Click(object sender, EventArgs e)
         {
-            // Releases the driver before the form closes.
-            PIODIO.DriverClose();
+            // Form1_FormClosed releases the driver.
             Close();
+        }
+
+        // Releases the driver however the form closes, by Exit or by the title bar.
+        private void Form1_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            PIODIO.DriverClose();
         }
 
         // initial the application when form loaded

@@ -33,7 +33,7 @@ namespace PIODIO_Demos.Tests
                 string[] lines = Ui.Lines(f);
                 Assert.Equal(new[]
                 {
-                    "Port 15,16,17 =(HEX)000", "Port 15,16,17 =(HEX)FFFFFF", "Port 15,16,17 =(HEX)AAAAAA",
+                    "Port 15,16,17 =(HEX)000000", "Port 15,16,17 =(HEX)FFFFFF", "Port 15,16,17 =(HEX)AAAAAA",
                     "Port 15,16,17 =(HEX)555555", "Port 12,13,14 =(HEX)123456"
                 }, lines.Where(l => l.StartsWith("Port ")));
                 Assert.Equal("Test End", lines.Last());
