@@ -60,18 +60,19 @@ namespace PIOD48_Int4
         {
             // This branch runs only re-entrantly, when Application.DoEvents in the test loop below
             // handles a second click. Clearing bProcessing makes that loop break after its current
-            // cycle.
+            // cycle; Active stays off until its teardown is done.
             if (btnActive.Text == "Stop")
             {
                 btnActive.Text = "Active";
+                btnActive.Enabled = false;
                 btnExit.Enabled = true;
                 bProcessing = false;
                 return;
             }
             lbxTest.Items.Clear();
-            // Active is enabled only after SearchCard succeeds, so tbxTotal holds a number here.
+            // The bound is the count SearchCard found, not tbxTotal's text, which the user can edit.
             if (Convert.ToInt16(nudActive.Value) < 0 ||
-                Convert.ToInt16(nudActive.Value) > Convert.ToInt16(tbxTotal.Text) - 1)
+                Convert.ToInt16(nudActive.Value) > wTotalBoards - 1)
             {
                 lbxTest.Items.Add("Invalid board number,Please Retry!!!");
                 return;
@@ -225,6 +226,7 @@ namespace PIOD48_Int4
                 lbxTest.Items.Add("Test End!!!");
 
                 btnActive.Text = "Active";
+                btnActive.Enabled = true;
                 btnExit.Enabled = true;
                 bProcessing = false;
             }
