@@ -66,16 +66,16 @@ namespace PIOD96_Demo
         /// CN3 becomes index 2, so its ports are at base+0xE0/E4/E8, its mode is at base+0xEC, and
         /// it is logged as Port6,7,8.
         /// </summary>
-        private void DigitalTest(uint OutputConncet, uint InputConnect)
+        private void DigitalTest(uint OutputConnect, uint InputConnect)
         {
             // Callers pass 1 to 4. These are uint, so 0 would wrap around instead of going
             // negative.
-            OutputConncet -= 1;
+            OutputConnect -= 1;
             InputConnect -= 1;
             lbxTest.Items.Add("");
-            lbxTest.Items.Add("Setting CN" + Convert.ToString(OutputConncet + 1) + "(Port" + Convert.ToString(OutputConncet * 3) + ","
-                + Convert.ToString(OutputConncet * 3 + 1) + "," + Convert.ToString(OutputConncet * 3 + 2) + ") to Output-Mode");
-            PIODIO.OutputByte(wAddrBase + 0xCC + 16 * OutputConncet, 0x7);                 //設定CNn為Output-Mode
+            lbxTest.Items.Add("Setting CN" + Convert.ToString(OutputConnect + 1) + "(Port" + Convert.ToString(OutputConnect * 3) + ","
+                + Convert.ToString(OutputConnect * 3 + 1) + "," + Convert.ToString(OutputConnect * 3 + 2) + ") to Output-Mode");
+            PIODIO.OutputByte(wAddrBase + 0xCC + 16 * OutputConnect, 0x7);                 //設定CNn為Output-Mode
             lbxTest.Items.Add("Setting CN" + Convert.ToString(InputConnect + 1) + "(Port" + Convert.ToString(InputConnect * 3) + ","
                 + Convert.ToString(InputConnect * 3 + 1) + "," + Convert.ToString(InputConnect * 3 + 2) + ") to Input-Mode");
             PIODIO.OutputByte(wAddrBase + 0xCC + 16 * InputConnect, 0x0);                  //設定CNn為Input-Mode
@@ -85,9 +85,9 @@ namespace PIOD96_Demo
             // The same byte goes to all three ports.
             for (uint I = 0x1; I <= 0xFF; I *= 2)
             {
-                PIODIO.OutputByte(wAddrBase + 0xC0 + 16 * OutputConncet, (ushort)I);         //OUTPUT PORT A,
-                PIODIO.OutputByte(wAddrBase + 0xC4 + 16 * OutputConncet, (ushort)I);         //OUTPUT PORT B,
-                PIODIO.OutputByte(wAddrBase + 0xC8 + 16 * OutputConncet, (ushort)I);         //OUTPUT PORT C,
+                PIODIO.OutputByte(wAddrBase + 0xC0 + 16 * OutputConnect, (ushort)I);         //OUTPUT PORT A,
+                PIODIO.OutputByte(wAddrBase + 0xC4 + 16 * OutputConnect, (ushort)I);         //OUTPUT PORT B,
+                PIODIO.OutputByte(wAddrBase + 0xC8 + 16 * OutputConnect, (ushort)I);         //OUTPUT PORT C,
 
                 // Each read follows its writes directly. It matches the output only when a
                 // loopback cable joins the two connectors.
@@ -95,8 +95,8 @@ namespace PIOD96_Demo
                 InVal1 = PIODIO.InputByte(wAddrBase + 0xC4 + 16 * InputConnect);  //INPUT PORT B
                 InVal2 = PIODIO.InputByte(wAddrBase + 0xC8 + 16 * InputConnect);  //INPUT PORT C
 
-                lbxTest.Items.Add("Output CN" + Convert.ToString(OutputConncet + 1) + "(Port" + Convert.ToString(OutputConncet * 3) + ","
-                    + Convert.ToString(OutputConncet * 3 + 1) + "," + Convert.ToString(OutputConncet * 3 + 2) + ") (Hex) = "
+                lbxTest.Items.Add("Output CN" + Convert.ToString(OutputConnect + 1) + "(Port" + Convert.ToString(OutputConnect * 3) + ","
+                    + Convert.ToString(OutputConnect * 3 + 1) + "," + Convert.ToString(OutputConnect * 3 + 2) + ") (Hex) = "
                     + Convert.ToString(I, 16).ToUpper() + " " + Convert.ToString(I, 16).ToUpper() + " " + Convert.ToString(I, 16).ToUpper());
 
                 lbxTest.Items.Add("Input CN" + Convert.ToString(InputConnect + 1) + "(Port" + Convert.ToString(InputConnect * 3) + ","
