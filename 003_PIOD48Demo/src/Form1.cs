@@ -40,7 +40,7 @@ namespace PIOD48_Demo
         public ushort wSubAux;				//;AE_UINT16_RET
         public ushort wSlotBus;				//;AE_UINT16_RET
         public ushort wSlotDevice;			//;AE_UINT16_RET
-        public ushort DVaule;
+        public ushort DValue;
 		public int rbcheck;
 
 		protected override void Dispose( bool disposing )
@@ -453,7 +453,7 @@ namespace PIOD48_Demo
 			rbcheck = Convert.ToUInt16(Convert.ToString(rbo.Name).Remove(0,3));
 
 			// The Tag holds the byte CalculateVal writes to the chosen group's direction register.
-			DVaule =(ushort)Convert.ToInt16(((RadioButton)mrbos[rbcheck]).Tag);
+			DValue =(ushort)Convert.ToInt16(((RadioButton)mrbos[rbcheck]).Tag);
 
 			// A failed driver init or card search leaves wInitialCode nonzero and Active off.
 			if (rbcheck != -1 && wInitialCode == 0)
@@ -463,7 +463,7 @@ namespace PIOD48_Demo
 		}
 
 		/// <summary>
-		/// Needs rbcheck 1-3 and DVaule, both set by rbPort_Click. Each Empty row lists the two
+		/// Needs rbcheck 1-3 and DValue, both set by rbPort_Click. Each Empty row lists the two
 		/// ports not driven. Example: SelectedIndex 2 and rbcheck 2 give offset 0x10 and direction
 		/// register 0xDC. Port 4 is written at 0xD4, and ports 3 and 5 are read at 0xD0 and 0xD8.
 		/// </summary>
@@ -488,7 +488,7 @@ namespace PIOD48_Demo
 			lbxTest.Items.Add("Setting Port "+ Convert.ToString(rbcheck-1+(cbxSelect.SelectedIndex-1)*3)+" to Output-Mode");
 			lbxTest.Items.Add("Setting Port "+ Convert.ToString(Empty[rbcheck-1,0]+(cbxSelect.SelectedIndex-1)*3)+","+Convert.ToString(Empty[rbcheck-1,1]+(cbxSelect.SelectedIndex-1)*3)+" to Input-Mode");
 
-			PIODIO.OutputByte((ushort)(wBaseAddr+0xCC+(cbxSelect.SelectedIndex-1)*16),DVaule);
+			PIODIO.OutputByte((ushort)(wBaseAddr+0xCC+(cbxSelect.SelectedIndex-1)*16),DValue);
 			lbxTest.Items.Add("");
 			ushort sys_di2,sys_di3;
 
