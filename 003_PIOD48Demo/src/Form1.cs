@@ -450,7 +450,7 @@ namespace PIOD48_Demo
 
 			// rbo2 gives 2, taken from the text after the first three characters of the name, so
 			// renaming a button changes the index.
-			rbcheck = Convert.ToUInt16(Convert.ToString(rbo.Name).Remove(0,3));
+			rbcheck = Convert.ToUInt16(rbo.Name.Remove(0,3));
 
 			// The Tag holds the byte CalculateVal writes to the chosen group's direction register.
 			DValue =(ushort)Convert.ToInt16(((RadioButton)mrbos[rbcheck]).Tag);
