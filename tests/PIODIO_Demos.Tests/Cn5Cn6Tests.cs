@@ -5,7 +5,7 @@ using Xunit;
 
 namespace PIODIO_Demos.Tests
 {
-    /// <summary>001 (PIOD168) and 002 (PIOD144): CN5 looped to CN6.</summary>
+    /// <summary>PIOD168_DIO and PIOD144_DIO: CN5 looped to CN6.</summary>
     public class Cn5Cn6Tests
     {
         public static TheoryData<Type> Forms = new TheoryData<Type> { typeof(PIOD168_DIO.Form1), typeof(PIOD144_DIO.Form1) };

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace PIODIO_Demos.Tests
 {
-    /// <summary>003: the 48-channel card's ports looped between and within its connectors.</summary>
+    /// <summary>PIOD48_Demo: the 48-channel card's ports looped between and within its connectors.</summary>
     public class PIOD48DemoTests
     {
         static readonly string[] WalkingBits = Enumerable.Range(0, 8).Select(b => Convert.ToString(1 << b, 16)).ToArray();

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace PIODIO_Demos.Tests
 {
-    /// <summary>004: interrupts from port 0 and port 3 through P2C3 and P5C3.</summary>
+    /// <summary>PIOD48_Int4: interrupts from port 0 and port 3 through P2C3 and P5C3.</summary>
     public class PIOD48Int4Tests
     {
         const string CycleStart = "   Output &h01 to Port-0";

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace PIODIO_Demos.Tests
 {
-    /// <summary>005: the 96-channel card's four connectors looped to each other.</summary>
+    /// <summary>PIOD96_Demo: the 96-channel card's four connectors looped to each other.</summary>
     public class PIOD96DemoTests
     {
         [Fact]
