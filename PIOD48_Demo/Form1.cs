@@ -389,7 +389,7 @@ namespace PIOD48_Demo
 					sys_di3=PIODIO.InputByte((ushort)(wBaseAddr+0xD4));//port 4
 					sys_di5=PIODIO.InputByte((ushort)(wBaseAddr+0xD8));//port 5
 									
-					lbxTest.Items.Add("Output Port  0, 1, 2  (Hex)= "+Convert.ToString((Int32)sys_do ,16)+" "+Convert.ToString((Int32)sys_do ,16)+" "+Convert.ToString((Int32)sys_do ,16));
+					lbxTest.Items.Add("Output Port  0, 1, 2  (Hex)= "+Convert.ToString(sys_do ,16)+" "+Convert.ToString(sys_do ,16)+" "+Convert.ToString(sys_do ,16));
 					lbxTest.Items.Add(" Input  Port  3, 4, 5  (Hex)= "+Convert.ToString(sys_di2,16)+" "+Convert.ToString(sys_di3,16)+" "+Convert.ToString(sys_di5,16));
 
 					// About 100 ms per pass. DoEvents repaints the list and lets other clicks run
@@ -421,7 +421,7 @@ namespace PIOD48_Demo
 					sys_di5=PIODIO.InputByte((ushort)(wBaseAddr+0xC8));//port 2
 
 					
-					lbxTest.Items.Add("Output Port  3, 4, 5  (Hex)= "+Convert.ToString((Int32)sys_do ,16)+" "+Convert.ToString((Int32)sys_do ,16)+" "+Convert.ToString((Int32)sys_do ,16));
+					lbxTest.Items.Add("Output Port  3, 4, 5  (Hex)= "+Convert.ToString(sys_do ,16)+" "+Convert.ToString(sys_do ,16)+" "+Convert.ToString(sys_do ,16));
 					lbxTest.Items.Add(" Input  Port  0, 1, 2  (Hex)= "+Convert.ToString(sys_di2,16)+" "+Convert.ToString(sys_di3,16)+" "+Convert.ToString(sys_di5,16));
 
 				
